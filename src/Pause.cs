@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Pause : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    void FixedUpdate()
+    {
+        if(Input.GetKeyDown("space")) 
+        {
+            // Freezes the game. Among these scripts, only CargarNivel restores timeScale.
+            Time.timeScale = 0;
+        }
+        
+    }
+}
