@@ -62,8 +62,8 @@ public static class Program
         foreach (var go in SceneManager.objects.ToArray()) go.SendMessage("Start");
     }
 
-    // One frame: a line of key names, "touch NAME" or "click SCENE".
-    public static string Frame(string line)
+    // One frame: a line of key names, "touch NAME" or "click SCENE", with its physics steps.
+    public static string Frame(string line, int fixedSteps = 1)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         Input.keysDown = words;
@@ -77,7 +77,7 @@ public static class Program
             }
         }
         else if (line.StartsWith("click ")) Get("Menu").GetComponent<LevelMgr>().CargarNivel(words[1]);
-        if (Time.timeScale != 0) Send("FixedUpdate");
+        for (int i = 0; i < fixedSteps && Time.timeScale != 0; i++) Send("FixedUpdate");
         Send("Update");
 
         var player = Get("Player");

@@ -11,8 +11,8 @@ public class MovePlataforma : MonoBehaviour
     private int siguientepos = 1;
     private int posicionactual;
     
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step, where MovePosition takes effect
+    void FixedUpdate()
     {
         MovePlatform();
     }

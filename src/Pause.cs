@@ -8,7 +8,7 @@ public class Pause : MonoBehaviour
         
     }
 
-    void FixedUpdate()
+    void Update()
     {
         if(Input.GetKeyDown("space")) 
         {

@@ -18,6 +18,7 @@ public class PlayerMove1 : MonoBehaviour
     public float jumpSpeed;
     float jumpY;
     public GameObject cv;
+    bool leftDown, rightDown, upDown;
 
     // Start is called before the first frame update
     void Start()
@@ -32,6 +33,14 @@ public class PlayerMove1 : MonoBehaviour
         verticalTargetPosition = transform.position;
     }
 
+    // Keys are read each frame and used once by the next physics step, which may not come every frame.
+    void Update()
+    {
+        leftDown |= Input.GetKeyDown(KeyCode.LeftArrow);
+        rightDown |= Input.GetKeyDown(KeyCode.RightArrow);
+        upDown |= Input.GetKeyDown(KeyCode.UpArrow);
+    }
+
     void FixedUpdate()
     {
             if(health <= 0) {
@@ -40,17 +49,18 @@ public class PlayerMove1 : MonoBehaviour
                 Time.timeScale = 0;
             }
 
-        if(Input.GetKeyDown(KeyCode.LeftArrow)){
+        if(leftDown){
             ChangeLane(2);
         }
-        else if(Input.GetKeyDown(KeyCode.RightArrow)){ 
+        else if(rightDown){ 
 
             ChangeLane(-2);         
         }
-        else if (Input.GetKeyDown(KeyCode.UpArrow) && !jumping)
+        else if (upDown && !jumping)
         {
                jumping = true;
         }
+        leftDown = rightDown = upDown = false;
 
         // This move also pulls y toward 0, so the jump code below must run after it to set the
         // height.

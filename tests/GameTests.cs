@@ -21,6 +21,14 @@ public class GameTests
         foreach (var (keys, x) in new[] { ("left", 2f), ("left", 2f), ("right", 0f), ("right", -2f), ("right", -2f) })
         {
             Program.Frame(keys);
+            Program.Frame("");
+            Assert.Equal(x, Position("Player").x);
+        }
+        // A key counts once, whether its frame has two physics steps or none.
+        foreach (var (steps, x) in new[] { (2, 0f), (0, 2f) })
+        {
+            Program.Frame("left", steps);
+            Program.Frame("");
             Assert.Equal(x, Position("Player").x);
         }
     }
@@ -28,7 +36,7 @@ public class GameTests
     [Fact]
     public void UpJumpsToJumpHeightAndLands()
     {
-        var heights = new[] { "up" }.Concat(Enumerable.Repeat("", 13)).Select(keys => { Program.Frame(keys); return Position("Player").y; }).ToList();
+        var heights = new[] { "up" }.Concat(Enumerable.Repeat("", 14)).Select(keys => { Program.Frame(keys); return Position("Player").y; }).ToList();
         Assert.Equal(3f, heights.Max());
         Assert.Equal(0f, heights.Last());
     }
