@@ -18,16 +18,10 @@ public class GameTests
     [Fact]
     public void LeftAndRightMoveTwoLanesNotPastTheOuterOnes()
     {
-        foreach (var (keys, x) in new[] { ("left", 2f), ("left", 2f), ("right", 0f), ("right", -2f), ("right", -2f) })
+        // The last two: a key counts once, whether its frame has two physics steps or none.
+        foreach (var (keys, steps, x) in new[] { ("left", 1, 2f), ("left", 1, 2f), ("right", 1, 0f), ("right", 1, -2f), ("right", 1, -2f), ("left", 2, 0f), ("left", 0, 2f) })
         {
-            Program.Frame(keys);
-            Program.Frame("");
-            Assert.Equal(x, Position("Player").x);
-        }
-        // A key counts once, whether its frame has two physics steps or none.
-        foreach (var (steps, x) in new[] { (2, 0f), (0, 2f) })
-        {
-            Program.Frame("left", steps);
+            Program.Frame(keys, steps);
             Program.Frame("");
             Assert.Equal(x, Position("Player").x);
         }
