@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// One test a job of the game, each through the example's scene and frame loop, from a new scene.
+// One test for each thing the game does, through the example's scene and frame loop, from a new scene.
 public class GameTests
 {
     public GameTests()
